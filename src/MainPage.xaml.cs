@@ -160,6 +160,10 @@ namespace SilverlightApplication3
 
         private void txtProfileButton_Click(object sender, RoutedEventArgs e)
         {
+            profileHomeCard.Visibility = Visibility.Visible;
+            mainPageCard.Visibility = Visibility.Collapsed;
+            bingPageCard.Visibility = Visibility.Collapsed;
+            galleryCard.Visibility = Visibility.Collapsed;
         }
 
         private void txtHomeButton_Click(object sender, RoutedEventArgs e)

@@ -117,6 +117,15 @@ namespace SilverlightApplication3.Tests
         }
 
         [Fact]
+        public void ProfileAfterLoginShowsProfileCard()
+        {
+            LogIn();
+            Host.Click("buttonGallery");
+            Host.Click("txtProfileButton");
+            AssertCard(page.profileHomeCard);
+        }
+
+        [Fact]
         public void MapShowsOnePinWithPhoto()
         {
             var place = new Location(61.055438, 28.103552);
