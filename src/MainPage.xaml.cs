@@ -127,8 +127,8 @@ namespace SilverlightApplication3
             galleryCard.Visibility = Visibility.Collapsed;
             // Zoom 12 at the same coordinates the pin uses in MyMap_Loaded; change both together.
             MyMap.SetView(new Location(61.055438, 28.103552), 12);
-            // A handler is added on each click, and every attached one runs whenever the map
-            // raises Loaded.
+            // The handler is removed before it is added, so repeated clicks attach it only once.
+            MyMap.Loaded -= new RoutedEventHandler(MyMap_Loaded);
             MyMap.Loaded += new RoutedEventHandler(MyMap_Loaded);
         }
 
